@@ -1,0 +1,1 @@
+create table if not exists users(id integer primary key, loginid text, loginpwd text, name text, qq text, mail text)
