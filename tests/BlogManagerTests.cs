@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Threading.Tasks;
 using BlogBLL;
 using BlogModel;
 using BlogUtility;
@@ -20,6 +21,7 @@ public class BlogManagerTests
     public void AddUserStoresTheUser()
     {
         Assert.True(manager.AddUser(user));
+        Assert.NotEqual("pwd", BlogManager.Register(user).LoginPwd);
     }
 
     [Fact]
@@ -38,5 +40,7 @@ public class BlogManagerTests
         User found = BlogManager.Register(user);
         Assert.Equal(new[] { "Tom", "10001", "tom@example.com" }, new[] { found.Name, found.QQ, found.Mail });
         Assert.Null(BlogManager.Register(new User { LoginId = "nobody" }));
+        manager.AddUser(new User { LoginId = "ann", LoginPwd = "pwd", Name = "Ann", QQ = "", Mail = "" });
+        Parallel.For(0, 50000, i => Assert.Equal(i % 2 == 0 ? "Tom" : "Ann", BlogManager.Register(new User { LoginId = i % 2 == 0 ? "tom" : "ann" }).Name));
     }
 }

@@ -2,6 +2,7 @@ using System;
 using BlogModel;
 using BlogFactory;
 using BlogIDAL; 
+using BlogUtility;
 
 namespace BlogBLL
 {
@@ -22,7 +23,7 @@ namespace BlogBLL
            
             if (user != null)
             {
-                if (user.LoginPwd.Equals(loginPwd))
+                if (PwdHelper.Verify(loginPwd, user.LoginPwd))
                 {
                     flat = true;
                 }

@@ -9,19 +9,15 @@ namespace BlogDAL
 {
     public class BlogService:IBlog
     {
-        private string SQL = null;
-        private SqlDataReader read = null;
-        private User user = null;
-
         #region 用户注册
         public User AddUser(User user)
         {
-            SQL = "insert into users values(@loginid,@loginpwd,@name,@qq,@mail)";
+            string SQL = "insert into users values(@loginid,@loginpwd,@name,@qq,@mail)";
             SQL += ";select @@identity";
             SqlParameter[] param =
             { 
               new SqlParameter("@loginid",user.LoginId),
-              new SqlParameter("@loginpwd",user.LoginPwd),
+              new SqlParameter("@loginpwd",PwdHelper.Hash(user.LoginPwd)),
               new SqlParameter("@name",user.Name),
               new SqlParameter("@qq",user.QQ),
               new SqlParameter("@mail",user.Mail)
@@ -38,13 +34,13 @@ namespace BlogDAL
         /// </summary>
         public User GetUser(string loginName)
         {
-            SQL = "select * from users where loginid=@loginid";
+            string SQL = "select * from users where loginid=@loginid";
             SqlParameter[] param = { new SqlParameter("@loginid", loginName) };
-            using (read = DBHelper.GetReader(SQL, param))
+            using (SqlDataReader read = DBHelper.GetReader(SQL, param))
             {
                 if (read.Read())
                 {
-                    user = new User();
+                    User user = new User();
                     user.Id = Convert.ToInt32(read["id"]);
                     user.LoginId = read["loginid"].ToString();
                     user.LoginPwd = read["loginpwd"].ToString();
@@ -66,16 +62,16 @@ namespace BlogDAL
         #region 通过id查找用户
         public User GetUserById(int id)
         {
-            SQL = "select * from users where id=@id";
+            string SQL = "select * from users where id=@id";
             SqlParameter[] param = { new SqlParameter("@id", id) };
-            using (read = DBHelper.GetReader(SQL, param))
+            using (SqlDataReader read = DBHelper.GetReader(SQL, param))
             {
                 if (read.Read())
                 {
-                    user = new User();
+                    User user = new User();
                     user.Id = Convert.ToInt32(read["id"]);//序号
                     user.LoginId = read["loginId"].ToString();//登录名
-                    user.LoginPwd = read["Loginpwd"].ToString();//登录密码
+                    user.LoginPwd = read["Loginpwd"].ToString();//登录密码（加盐哈希）
                     user.Name = read["Name"].ToString();//笔名
                     user.Mail = read["Mail"].ToString();//电子邮箱
                     user.QQ = read["QQ"].ToString();//QQ
