@@ -9,8 +9,7 @@ namespace BlogFactory
         public static AbstractFactory Choose()
         {
             // Always returns a UserFactory; each call builds a new factory.
-            AbstractFactory af = new UserFactory();
-            return af;
+            return new UserFactory();
         }
     }
 }
